@@ -70,7 +70,47 @@ namespace WelbeVo
         void Absorb([In, MarshalAs(UnmanagedType.Interface)] _ComstubDLL pSourceIMO, [In] int wait);
     }
 
+    [ComImport]
+    [Guid("A1E0F096-8D6C-45D6-8606-0EAEBAB99395")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
+    public interface _ComstubDLL
+    {
+    }
+
     // --- Events ---
+
+    [ComImport]
+    [Guid("EB4C4212-6670-11D1-9883-0060B03CFD68")]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
+    public interface IChemNotifySink
+    {
+        void InitConnection([In] int a, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string b, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string c);
+        void NotifyCreated([In] int a, [In, MarshalAs(UnmanagedType.BStr)] string b, [In, MarshalAs(UnmanagedType.BStr)] string c, [In, MarshalAs(UnmanagedType.Struct)] object d);
+        void NotifyDeleted([In] int a, [In, MarshalAs(UnmanagedType.BStr)] string b);
+        void NotifyChanged([In] int a, [In, MarshalAs(UnmanagedType.BStr)] string b, [In, MarshalAs(UnmanagedType.BStr)] string c, [In, MarshalAs(UnmanagedType.Struct)] object d);
+        void NotifyMoved([In] int a, [In, MarshalAs(UnmanagedType.BStr)] string b, [In, MarshalAs(UnmanagedType.BStr)] string c);
+        void NotifyExchanged([In] int a, [In, MarshalAs(UnmanagedType.BStr)] string b, [In, MarshalAs(UnmanagedType.BStr)] string c);
+    }
+
+    public delegate void IChemNotifySink_InitConnectionEventHandler(int a, ref string b, ref string c);
+    public delegate void IChemNotifySink_NotifyCreatedEventHandler(int a, string b, string c, object d);
+    public delegate void IChemNotifySink_NotifyDeletedEventHandler(int a, string b);
+    public delegate void IChemNotifySink_NotifyChangedEventHandler(int a, string b, string c, object d);
+    public delegate void IChemNotifySink_NotifyMovedEventHandler(int a, string b, string c);
+    public delegate void IChemNotifySink_NotifyExchangedEventHandler(int a, string b, string c);
+
+    [ComEventInterface(typeof(IChemNotifySink), typeof(IChemNotifySink_EventProvider))]
+    public interface IChemNotifySink_Event
+    {
+        event IChemNotifySink_InitConnectionEventHandler InitConnection;
+        event IChemNotifySink_NotifyCreatedEventHandler NotifyCreated;
+        event IChemNotifySink_NotifyDeletedEventHandler NotifyDeleted;
+        event IChemNotifySink_NotifyChangedEventHandler NotifyChanged;
+        event IChemNotifySink_NotifyMovedEventHandler NotifyMoved;
+        event IChemNotifySink_NotifyExchangedEventHandler NotifyExchanged;
+    }
 
     [TypeLibType(TypeLibTypeFlags.FHidden), ClassInterface(ClassInterfaceType.None)]
     public sealed class IChemNotifySink_SinkHelper : IChemNotifySink
