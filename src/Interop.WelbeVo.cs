@@ -180,10 +180,8 @@ namespace WelbeVo
 
         private void Init()
         {
-            IConnectionPoint pCP = null;
-            Guid g = new Guid(0xeb4c4212, 0x6670, 0x11d1, 0x98, 0x83, 0x00, 0x60, 0xb0, 0x3c, 0xfd, 0x68);
-            m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-            m_ConnectionPoint = (IConnectionPoint)pCP;
+            Guid g = typeof(IChemNotifySink).GUID;
+            m_ConnectionPointContainer.FindConnectionPoint(ref g, out m_ConnectionPoint);
             m_aEventSinkHelpers = new ArrayList();
         }
 
