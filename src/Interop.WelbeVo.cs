@@ -197,9 +197,7 @@ namespace WelbeVo
                     Init();
 
                 IChemNotifySink_SinkHelper eventSinkHelper = new IChemNotifySink_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-                eventSinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_InitConnectionDelegate = eventHandler;
                 m_aEventSinkHelpers.Add(eventSinkHelper);
             }
@@ -243,9 +241,7 @@ namespace WelbeVo
                     Init();
 
                 IChemNotifySink_SinkHelper eventSinkHelper = new IChemNotifySink_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-                eventSinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_NotifyCreatedDelegate = eventHandler;
                 m_aEventSinkHelpers.Add(eventSinkHelper);
             }
@@ -289,9 +285,7 @@ namespace WelbeVo
                     Init();
 
                 IChemNotifySink_SinkHelper eventSinkHelper = new IChemNotifySink_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-                eventSinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_NotifyDeletedDelegate = eventHandler;
                 m_aEventSinkHelpers.Add(eventSinkHelper);
             }
@@ -335,9 +329,7 @@ namespace WelbeVo
                     Init();
 
                 IChemNotifySink_SinkHelper eventSinkHelper = new IChemNotifySink_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-                eventSinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_NotifyChangedDelegate = eventHandler;
                 m_aEventSinkHelpers.Add(eventSinkHelper);
             }
@@ -381,9 +373,7 @@ namespace WelbeVo
                     Init();
 
                 IChemNotifySink_SinkHelper eventSinkHelper = new IChemNotifySink_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-                eventSinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_NotifyMovedDelegate = eventHandler;
                 m_aEventSinkHelpers.Add(eventSinkHelper);
             }
@@ -427,9 +417,7 @@ namespace WelbeVo
                     Init();
 
                 IChemNotifySink_SinkHelper eventSinkHelper = new IChemNotifySink_SinkHelper();
-                int cookie = 0;
-                m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-                eventSinkHelper.m_dwCookie = cookie;
+                m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_NotifyExchangedDelegate = eventHandler;
                 m_aEventSinkHelpers.Add(eventSinkHelper);
             }
