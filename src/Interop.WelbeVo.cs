@@ -212,8 +212,7 @@ namespace WelbeVo
                     int count = m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        IChemNotifySink_SinkHelper helper;
-                        helper = (IChemNotifySink_SinkHelper)m_aEventSinkHelpers[i];
+                        IChemNotifySink_SinkHelper helper = (IChemNotifySink_SinkHelper)m_aEventSinkHelpers[i];
                         if ((helper.m_InitConnectionDelegate == null) || (!helper.m_InitConnectionDelegate.Equals(eventHandler)))
                         {
                             continue;
@@ -256,8 +255,7 @@ namespace WelbeVo
                     int count = m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        IChemNotifySink_SinkHelper helper;
-                        helper = (IChemNotifySink_SinkHelper)m_aEventSinkHelpers[i];
+                        IChemNotifySink_SinkHelper helper = (IChemNotifySink_SinkHelper)m_aEventSinkHelpers[i];
                         if ((helper.m_NotifyCreatedDelegate == null) || (!helper.m_NotifyCreatedDelegate.Equals(eventHandler)))
                         {
                             continue;
@@ -300,8 +298,7 @@ namespace WelbeVo
                     int count = m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        IChemNotifySink_SinkHelper helper;
-                        helper = (IChemNotifySink_SinkHelper)m_aEventSinkHelpers[i];
+                        IChemNotifySink_SinkHelper helper = (IChemNotifySink_SinkHelper)m_aEventSinkHelpers[i];
                         if ((helper.m_NotifyDeletedDelegate == null) || (!helper.m_NotifyDeletedDelegate.Equals(eventHandler)))
                         {
                             continue;
@@ -344,8 +341,7 @@ namespace WelbeVo
                     int count = m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        IChemNotifySink_SinkHelper helper;
-                        helper = (IChemNotifySink_SinkHelper)m_aEventSinkHelpers[i];
+                        IChemNotifySink_SinkHelper helper = (IChemNotifySink_SinkHelper)m_aEventSinkHelpers[i];
                         if ((helper.m_NotifyChangedDelegate == null) || (!helper.m_NotifyChangedDelegate.Equals(eventHandler)))
                         {
                             continue;
@@ -388,8 +384,7 @@ namespace WelbeVo
                     int count = m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        IChemNotifySink_SinkHelper helper;
-                        helper = (IChemNotifySink_SinkHelper)m_aEventSinkHelpers[i];
+                        IChemNotifySink_SinkHelper helper = (IChemNotifySink_SinkHelper)m_aEventSinkHelpers[i];
                         if ((helper.m_NotifyMovedDelegate == null) || (!helper.m_NotifyMovedDelegate.Equals(eventHandler)))
                         {
                             continue;
@@ -432,8 +427,7 @@ namespace WelbeVo
                     int count = m_aEventSinkHelpers.Count;
                     for (int i = 0; i < count; i++)
                     {
-                        IChemNotifySink_SinkHelper helper;
-                        helper = (IChemNotifySink_SinkHelper)m_aEventSinkHelpers[i];
+                        IChemNotifySink_SinkHelper helper = (IChemNotifySink_SinkHelper)m_aEventSinkHelpers[i];
                         if ((helper.m_NotifyExchangedDelegate == null) || (!helper.m_NotifyExchangedDelegate.Equals(eventHandler)))
                         {
                             continue;
